@@ -1,0 +1,45 @@
+using System;
+using System.Windows.Forms;
+
+namespace Configurator_E8_1m
+{
+    public partial class FindDev : Form
+    {
+        MyWorkVsElements myWorkVsElements = new MyWorkVsElements();
+
+        public FindDev()
+        {
+            InitializeComponent();
+        }
+
+        private void FindDev_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // Cancelling the close keeps this instance alive, so the owner can show it again with
+            // the last serial number still entered.
+            e.Cancel = true;
+            this.Hide();
+        }        
+        private void FindButton_Click(object sender, EventArgs e)
+        {
+            // Old results are cleared first so they never appear beside a new search.
+            DevNumRsTextBox.Text = "";
+            BaudeRateRsTextBox.Text = "";
+
+            // A handler must be attached before the button is clicked.
+            Event_StartFind();
+
+        }
+        private void SerNumTextBox_TextChanged(object sender, EventArgs e)
+        {
+            TextBox SerNumTextBoxTemp = (TextBox)sender;
+
+            myWorkVsElements.OnlyDigitsLength(SerNumTextBoxTemp.Text, 5);
+            int currSelectionStart = SerNumTextBoxTemp.SelectionStart;
+            int currLength = SerNumTextBoxTemp.Text.Length;
+        }           
+
+        internal delegate void StartFind();
+        internal event StartFind Event_StartFind;
+
+    }
+}
