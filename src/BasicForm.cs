@@ -1552,7 +1552,7 @@ namespace Configurator_E8_1m
                     // Without a multi-range input, the range number and input type registers do
                     // not apply, so their steps are skipped.
                     if (F_isInMultiRange == false){
-                        if ((cntr_F6 == SAVE_NUM_RANGE) || (cntr_F6 == SAVE_TIP_IN)) cntr_F6++;
+                        while ((cntr_F6 == SAVE_NUM_RANGE) || (cntr_F6 == SAVE_TIP_IN)) cntr_F6++;
                     }
                     // After the last step for this device model (lastNumSave, chosen in
                     // ProcessConf), the counter returns to 0 and SelNextAsk moves from ASK_F6 to a
