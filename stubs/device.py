@@ -6,7 +6,7 @@ It opens a pseudo-terminal, links its line as COM<N> in the working directory an
 own registers at its own address and baud rate. One line is printed per frame it answers or
 ignores. It ends on SIGTERM/SIGINT, or when its standard input (a pipe) closes.
 """
-import argparse, os, select, signal, stat, struct, sys, termios, tty
+import argparse, os, select, signal, stat, struct, termios, tty
 
 RATES = [1200, 2400, 4800, 9600, 19200, 28800, 38400, 57600, 115200]
 CONF = 0x0050
@@ -28,17 +28,16 @@ def frame(body):
 class Device:
     def __init__(self, a):
         self.a = a
-        self.address, self.baud = a.address, a.baud
+        self.address = a.address
         multi = (a.model, a.cfg_in) in ((54, 1), (55, 3), (56, 8), (56, 9), (57, 8))
         if a.model in (56, 57) and a.version > 11:
             count = 21
         else:
             count = 20 if multi else 19
         name = ('Прибор E8 v.%02d' % a.version).ljust(16)[:16].encode('koi8-r')
-        point = 1
         hold = {CONF + i: 0 for i in range(count)}
-        hold.update({CONF: 20, CONF + 1: 2000, CONF + 2: point, CONF + 9: RATES.index(a.baud),
-                     CONF + 10: a.address, CONF + 14: 1, CONF + 15: 2, CONF + 17: 0, CONF + 18: 1000})
+        hold.update({CONF: 20, CONF + 1: 2000, CONF + 2: 1, CONF + 9: RATES.index(a.baud),
+                     CONF + 10: a.address, CONF + 14: 1, CONF + 15: 2, CONF + 18: 1000})
         if count > 19:
             hold[CONF + 19] = 5 if (a.model, a.cfg_in) == (56, 9) else 1
         if count > 20:
@@ -71,7 +70,7 @@ class Device:
             data = b''.join(struct.pack('>H', regs[r]) for r in range(reg, reg + val))
             return frame(head + bytes([len(data)]) + data), 'read 0x%04X x%d' % (reg, val)
         if func == 0x06:
-            if not CONF <= reg < CONF + 21 or reg not in self.hold:
+            if not (CONF <= reg < CONF + 21 and reg in self.hold):
                 return frame(bytes([addr, 0x86, 2])), 'write 0x%04X: no such register' % reg
             self.hold[reg] = val
             return frame(req[:6]), 'write 0x%04X = %d' % (reg, val)

@@ -130,6 +130,24 @@ namespace Configurator_E8_1m.Tests
             Menu(Instrument.Port + "ToolStripMenuItem").PerformClick();
         }
 
+        /// <summary>The stand-in with these options, the window, and its port chosen.</summary>
+        protected void Connect(params string[] args)
+        {
+            device = new Instrument(args);
+            Open();
+            ChoosePort();
+        }
+
+        /// <summary>"Поиск", the serial number, "Найти".</summary>
+        protected FindDev Find(string serialNumber)
+        {
+            Menu("FindDevToolStripMenuItem").PerformClick();
+            FindDev find = Window<FindDev>();
+            find.SerNumTextBox.Text = serialNumber;
+            ((Button)find.Controls.Find("FindButton", true)[0]).PerformClick();
+            return find;
+        }
+
         /// <summary>"№ в сети", then "Старт".</summary>
         protected void Start(string address = "1")
         {

@@ -38,9 +38,7 @@ namespace Configurator_E8_1m.Tests
         [Fact]
         public void ChoosingARateReopensThePortAtIt()
         {
-            device = new Instrument("--baud", "19200");
-            Open();
-            ChoosePort();
+            Connect("--baud", "19200");
             Start();
             Ui.Wait(500);
             Assert.Equal("", Text("VersionLabel").Trim());
@@ -53,9 +51,7 @@ namespace Configurator_E8_1m.Tests
         [Fact]
         public void ReadShowsNameSerialNumberConfigurationAndValue()
         {
-            device = new Instrument("--serial", "131073", "--value", "-3.25");
-            Open();
-            ChoosePort();
+            Connect("--serial", "131073", "--value", "-3.25");
             ReadAll();
             Assert.Equal("Прибор E8 v.12", Text("VersionLabel").Trim());
             Assert.Equal("# 131073", Text("SerNumLabel"));
@@ -80,9 +76,7 @@ namespace Configurator_E8_1m.Tests
         [Fact]
         public void StopEndsThePolling()
         {
-            device = new Instrument();
-            Open();
-            ChoosePort();
+            Connect();
             ReadAll();
             Menu("StopToolStripMenuItem").PerformClick();
             Ui.Wait(300);
@@ -94,9 +88,7 @@ namespace Configurator_E8_1m.Tests
         [Fact]
         public void SaveWritesTheBlockAndTheReReadShowsIt()
         {
-            device = new Instrument();
-            Open();
-            ChoosePort();
+            Connect();
             ReadAll();
             Get<ComboBox>("NumRangeComboBox").SelectedIndex = 1;
             Get<TextBox>("NomTextBox").Text = "1500";
@@ -118,14 +110,9 @@ namespace Configurator_E8_1m.Tests
         [Fact]
         public void FindLocatesTheInstrumentBySerialNumberAndReadsIt()
         {
-            device = new Instrument("--address", "7", "--baud", "19200", "--serial", "70000");
-            Open();
-            ChoosePort();
+            Connect("--address", "7", "--baud", "19200", "--serial", "70000");
             Start();
-            Menu("FindDevToolStripMenuItem").PerformClick();
-            FindDev find = Window<FindDev>();
-            find.SerNumTextBox.Text = "70000";
-            ((Button)find.Controls.Find("FindButton", true)[0]).PerformClick();
+            FindDev find = Find("70000");
 
             Assert.True(Ui.Until(() => Text("VersionLabel").Trim() != "", 20000));
             Assert.Equal("7", find.DevNumRsTextBox.Text);
@@ -139,9 +126,7 @@ namespace Configurator_E8_1m.Tests
         [Fact]
         public void DebugWindowShowsTheTrafficAndHidesCleared()
         {
-            device = new Instrument();
-            Open();
-            ChoosePort();
+            Connect();
             Menu("DebugToolStripMenuItem").PerformClick();
             Start();
             RichTextBox log = Window<Debug>().richTextBox1;

@@ -125,19 +125,14 @@ namespace Configurator_E8_1m.Tests
         [Fact]
         public void NoAnswerClearsTheWindowAndALetteredSerialNumberIsNotSent()
         {
-            device = new Instrument();
-            Open();
-            ChoosePort();
+            Connect();
             ReadAll();
             Get<ComboBox>("NumDevComboBox").Text = "2";
             Assert.True(Ui.Until(() => Text("ErrorLabel") == "Нет ответа"));
             Assert.Equal("", Text("InputLabel"));
             Assert.Equal("", Text("NomTextBox"));
 
-            Menu("FindDevToolStripMenuItem").PerformClick();
-            FindDev find = Window<FindDev>();
-            find.SerNumTextBox.Text = "12a45";
-            ((Button)find.Controls.Find("FindButton", true)[0]).PerformClick();
+            FindDev find = Find("12a45");
             Assert.True(Ui.Until(() => find.SerNumTextBox.Text == ""));
             Ui.Wait(1000);
             Assert.DoesNotContain(device.Lines, l => l.Contains(" a8 "));
@@ -146,9 +141,7 @@ namespace Configurator_E8_1m.Tests
         [Fact]
         public void FirmwareUpTo11ReadsTwentyRegistersWithoutTheOutputLimit()
         {
-            device = new Instrument("--version", "11");
-            Open();
-            ChoosePort();
+            Connect("--version", "11");
             ReadAll();
             Assert.Contains(device.Lines, l => l.StartsWith("read 0x0050 x20"));
             Assert.False(Get<ComboBox>("LimAnOutСomboBox").Visible);
@@ -158,9 +151,7 @@ namespace Configurator_E8_1m.Tests
         [Fact]
         public void WithoutMultiRangeInputSaveSkipsRangeAndInputType()
         {
-            device = new Instrument("--cfg-in", "0");
-            Open();
-            ChoosePort();
+            Connect("--cfg-in", "0");
             ReadAll();
             Get<Button>("SaveButton").PerformClick();
             Assert.True(Ui.Until(() => device.Writes.Contains("0x0064")));
