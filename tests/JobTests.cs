@@ -110,15 +110,15 @@ namespace Configurator_E8_1m.Tests
         [Fact]
         public void FindLocatesTheInstrumentBySerialNumberAndReadsIt()
         {
-            Connect("--address", "7", "--baud", "19200", "--serial", "70000");
+            Connect("--address", "7", "--baud", "38400", "--serial", "70000");
             Start();
             FindDev find = Find("70000");
 
             Assert.True(Ui.Until(() => Text("VersionLabel").Trim() != "", 20000));
             Assert.Equal("7", find.DevNumRsTextBox.Text);
-            Assert.Equal("19200", find.BaudeRateRsTextBox.Text);
+            Assert.Equal("38400", find.BaudeRateRsTextBox.Text);
             Assert.Equal("7", Text("NumDevComboBox"));
-            Assert.Equal("Скорость: 19200", Text("BaudLabel"));
+            Assert.Equal("Скорость: 38400", Text("BaudLabel"));
             Assert.False(find.Visible);
             Assert.True(Ui.Until(() => Text("SerNumLabel") == "# 70000"));
         }
