@@ -189,12 +189,15 @@ namespace Configurator_E8_1m
             TextBox tB = (TextBox)sender;
             if (e.KeyChar == '\r')
             {
-                // A lone minus sign is read as zero so the conversion does not throw.
+                // A lone minus sign is read as zero; an empty box or a value outside Int16 sends
+                // nothing.
                 if (tB.Text == "-") tB.Text = "0";
-                simInt16 = Convert.ToInt16(tB.Text);
-                oldCntrSend = cntr_send;
+                Int16 newSim;
+                if (!Int16.TryParse(tB.Text, out newSim)) return;
+                simInt16 = newSim;
                 // The current state is kept so that SelNextAsk can return to it after the
-                // simulation echo.
+                // simulation echo; a simulation still pending keeps the state it interrupted.
+                if (cntr_send != SEND_SIM) oldCntrSend = cntr_send;
                 cntr_send = SEND_SIM;
             }
         }
@@ -1754,6 +1757,7 @@ namespace Configurator_E8_1m
                     }
                     cntrNoAnsw = 0;
                     cntr_send = ASK_DEV_WORD;
+                    cntr_F6 = 0;
                     SaveProgressBar.Value = 0;
                 }
             }
@@ -1764,7 +1768,12 @@ namespace Configurator_E8_1m
         {
             bool ok=false; 
             // The device address is read again on every request, so an edit in NumDevComboBox
-            // takes effect on the next tick.
+            // takes effect on the next tick; while the box is empty nothing is sent.
+            if (NumDevComboBox.Text == "")
+            {
+                SostToolStripStatusLabel.Text = "не отправил";
+                return;
+            }
             this.NumDev_c = Convert.ToByte(NumDevComboBox.Text);
             ModBus.Cntr_rx = 0;                                     // сброс указателя приёмного буфера
             switch (cntr_send)
@@ -1866,7 +1875,8 @@ namespace Configurator_E8_1m
         private void GetDataF6()
         {
             BRIGHT_n = (Int16)BrightTrackBar.Value;
-            Nom_n = Convert.ToInt16(NomTextBox.Text);
+            // An empty box keeps the nominal last read from the device.
+            Nom_n = (NomTextBox.Text.Length > 0) ? Convert.ToInt16(NomTextBox.Text) : Nom;
             Point_n = (Int16)PointComboBox.SelectedIndex;
             SPEED_n = (Int16)BaudComboBox.SelectedIndex;
             DevNum_n = (Int16)NumDevNumericUpDown.Value;
@@ -2158,15 +2168,14 @@ namespace Configurator_E8_1m
         {
             ComboBox comboBox = (ComboBox)sender;
             int i = 0;
-            byte bt;
+            char bt;
             string s = "";
             string s1 = comboBox.Text;
             while (i < s1.Length)
             {
-                 // Each character is passed through Convert.ToByte, which throws for a character
-                 // code above 255, so only ASCII digits are kept and the address is clamped to
-                 // 1..255.
-                 bt = Convert.ToByte(s1[i]);
+                 // Only ASCII digits are kept, a letter of any alphabet is dropped, and the
+                 // address is clamped to 1..255.
+                 bt = s1[i];
                  if ((bt >= '0') && (bt <= '9'))
 					{
 						s += s1[i];

@@ -33,9 +33,12 @@ namespace Configurator_E8_1m
         {
             TextBox SerNumTextBoxTemp = (TextBox)sender;
 
-            myWorkVsElements.OnlyDigitsLength(SerNumTextBoxTemp.Text, 5);
             int currSelectionStart = SerNumTextBoxTemp.SelectionStart;
             int currLength = SerNumTextBoxTemp.Text.Length;
+            // Only the first five digits stay, and the caret keeps its place less the characters
+            // dropped.
+            SerNumTextBoxTemp.Text = myWorkVsElements.OnlyDigitsLength(SerNumTextBoxTemp.Text, 5);
+            SerNumTextBoxTemp.Select(Math.Max(0, currSelectionStart - (currLength - SerNumTextBoxTemp.Text.Length)), 0);
         }           
 
         internal delegate void StartFind();

@@ -105,6 +105,11 @@ namespace Configurator_E8_1m.Tests
             Assert.Equal("90,5", Text("AnUpTextBox"));
             Assert.Equal("4-20mA", Text("NumRangeComboBox"));
             Assert.Equal("только cверху", Text("LimAnOutСomboBox"));
+
+            Assert.True(Ui.Until(() => !device.Lines.Last().StartsWith("read 0x0050 x21")));
+            Get<TextBox>("NomTextBox").Text = "";
+            Get<Button>("SaveButton").PerformClick();
+            Assert.True(Ui.Until(() => device.Lines.Count(l => l.StartsWith("write 0x0051 = 1500")) == 2), "an empty nominal was not saved as the one read");
         }
 
         [Fact]

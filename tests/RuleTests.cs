@@ -103,7 +103,7 @@ namespace Configurator_E8_1m.Tests
             ComboBox address = Get<ComboBox>("NumDevComboBox");
             address.Text = "300";
             Assert.Equal("255", address.Text);
-            address.Text = "1x2";
+            address.Text = "1я2";
             Assert.Equal("12", address.Text);
 
             Get<ComboBox>("PointComboBox").SelectedIndex = 1;
@@ -120,10 +120,15 @@ namespace Configurator_E8_1m.Tests
             Ui.Wait(100);
             Assert.Equal("0,0", down.Text);
             Assert.Equal("100,0", up.Text);
+
+            Menu("FindDevToolStripMenuItem").PerformClick();
+            TextBox serial = Window<FindDev>().SerNumTextBox;
+            serial.Text = "12a4567";
+            Assert.Equal("12456", serial.Text);
         }
 
         [Fact]
-        public void NoAnswerClearsTheWindowAndALetteredSerialNumberIsNotSent()
+        public void NoAnswerClearsTheWindowAnEmptyAddressSendsNothingAndALetteredSerialNumberIsNotSent()
         {
             Connect();
             ReadAll();
@@ -132,7 +137,12 @@ namespace Configurator_E8_1m.Tests
             Assert.Equal("", Text("InputLabel"));
             Assert.Equal("", Text("NomTextBox"));
 
-            FindDev find = Find("12a45");
+            Get<ComboBox>("NumDevComboBox").Text = "";
+            Ui.Wait(500);
+            Get<ComboBox>("NumDevComboBox").Text = "1";
+            Assert.True(Ui.Until(() => Text("InputLabel") != ""), "polling did not go on after an empty address");
+
+            FindDev find = Find("ab");
             Assert.True(Ui.Until(() => find.SerNumTextBox.Text == ""));
             Ui.Wait(1000);
             Assert.DoesNotContain(device.Lines, l => l.Contains(" a8 "));
