@@ -123,7 +123,7 @@ namespace Configurator_E8_1m
         private byte[] receive = new byte[98];//================
         String vers = "1.0";
         String NameComPort = "";
-        int lastNumSave = 10;
+        int lastNumSave = SAVE_LIM_AN;
         private short BRIGHT = 1;
         private short BRIGHT_n = 1;
         private short lenAskF3 = 20;
@@ -1075,7 +1075,7 @@ namespace Configurator_E8_1m
                     SetNomComboBox.Items.AddRange(setNomArr54);
                     TypeInLabel.Visible = false;
                     TypeInComboBox.Visible = false;
-                    if(cfgIn==1)//диапазон входного тока
+                    if(cfgIn==IN54_MULT_A)//диапазон входного тока
                     {
                         NumRangeComboBox.Items.AddRange(inArrRange54);
                         NumRangeComboBox.Visible = true;
@@ -1095,7 +1095,7 @@ namespace Configurator_E8_1m
 
                     switch(cfgAn)
                     {
-                       case 12://универсальный выход AN_UNIV
+                       case AN_UNIV://универсальный выход
                         AnOutComboBox.Items.AddRange(AnTypes54_55);
                         F_isUniAnOut = true;
                         break;
@@ -1118,7 +1118,7 @@ namespace Configurator_E8_1m
                     TypeInLabel.Visible = false;
                     TypeInComboBox.Visible = false;
                     LimAnOutСomboBox.Visible = false;
-                    if (cfgIn == 3)//диапазон входного напряжения
+                    if (cfgIn == IN55_MULT_V)//диапазон входного напряжения
                     {
                         SetNomComboBox. Items.AddRange(setNomArr55);
                         NumRangeComboBox.Visible = true;
@@ -1140,7 +1140,7 @@ namespace Configurator_E8_1m
 
                     switch (cfgAn)
                     {
-                        case 12://универсальный выход
+                        case AN_UNIV://универсальный выход
                             AnOutComboBox.Items.AddRange(AnTypes54_55);
                             F_isUniAnOut = true;
                             break;
@@ -1230,7 +1230,7 @@ namespace Configurator_E8_1m
 
                     switch (cfgAn)
                     {
-                        case 12://универсальный выход
+                        case AN_UNIV://универсальный выход
                             AnOutComboBox.Items.AddRange(AnTypes56_57);
                             F_isUniAnOut = true;
                             break;
@@ -1296,7 +1296,7 @@ namespace Configurator_E8_1m
 
                     switch (cfgAn)
                     {
-                        case 12://универсальный выход
+                        case AN_UNIV://универсальный выход
                             AnOutComboBox.Items.AddRange(AnTypes56_57);
                             F_isUniAnOut = true;
                             break;
@@ -1884,7 +1884,7 @@ namespace Configurator_E8_1m
             TipAn_n = GetCodAnalogOut(AnOutComboBox.Text);
             // Codes above 7 (the voltage outputs) are sent as 0, because the combo lists of these
             // models offer only the current outputs.
-            if(TipAn_n>7)TipAn_n = 0;
+            if(TipAn_n>AN_OUT_0_10_20)TipAn_n = 0;
             if (AnDownTextBox.Text.Length > 0)
             {
                 // Percent is sent in tenths. Example: "12,5" becomes 125. Convert uses the current
@@ -1904,19 +1904,19 @@ namespace Configurator_E8_1m
                 AnUp_n = 0;
             }
             //==============================================================
-            if ((TypeDev == 56) && ((cfgIn == 8) || (cfgIn == 9)))
+            if ((TypeDev == 56) && ((cfgIn == IN56_MULT_MA) || (cfgIn == IN56_MULT_MV)))
             {
                 NumRange_n = getNumRange(NumRangeComboBox.Text, inArrRange56);
             }
-            else if ((TypeDev == 57) && (cfgIn == 8))
+            else if ((TypeDev == 57) && (cfgIn == IN57_MULT_V))
             {
                 NumRange_n = getNumRange(NumRangeComboBox.Text, inArrRange57);
             }
-            if ((TypeDev == 54) && (cfgIn == 1))
+            if ((TypeDev == 54) && (cfgIn == IN54_MULT_A))
             {
                 NumRange_n = getNumRange(NumRangeComboBox.Text, inArrRange54);
             }
-            else if ((TypeDev == 55) && (cfgIn == 3))
+            else if ((TypeDev == 55) && (cfgIn == IN55_MULT_V))
             {
                 NumRange_n = getNumRange(NumRangeComboBox.Text, inArrRange55);
             }
@@ -2228,7 +2228,7 @@ namespace Configurator_E8_1m
             Ask();
             // The state is reset after Ask, so the first request goes out for whatever state was
             // current and the next tick starts identification.
-            cntr_send=0;
+            cntr_send=ASK_DEV_WORD;
             SendTimer.Enabled = true;
 
         }
