@@ -555,9 +555,6 @@ namespace Configurator_E8_1m
                     {
                         item.Checked = true;
                         BaudRate = Convert.ToInt32(item.Text);
-                        int i =Convert.ToInt32(item.Tag);
-
-                       
                     }
                     else
                     {
@@ -618,7 +615,7 @@ namespace Configurator_E8_1m
                 }
                 // When every digit before the comma was zero, a leading 0 is put back. Example:
                 // "0,500" stays "0,500".
-                if (s[0] == ',') s = "0" + s; ;
+                if (s[0] == ',') s = "0" + s;
                 ResNomLabel.Text = s;
             }
         }
@@ -1512,7 +1509,6 @@ namespace Configurator_E8_1m
         private void Process_F4(byte[] rc)
         {
             float F;
-            F=0;
             F_nextAsk = true;
             cntr_send = ASK_DEV_F4;
             if (EdinicyCheckBox.Checked)
@@ -2001,7 +1997,7 @@ namespace Configurator_E8_1m
             // The register count depends on the model, the input mode and the firmware version
             // that ProcessConf found; asking for more registers than the device has would bring
             // back an exception.
-            return ModBus.PrepareSend(NumDev_c, 0x03, 0x0050, (short)lenAskF3);
+            return ModBus.PrepareSend(NumDev_c, 0x03, 0x0050, lenAskF3);
         }
         //============================================
         private bool Ask_F4_Int16()
@@ -2029,7 +2025,7 @@ namespace Configurator_E8_1m
             BRIGHT_n = (Int16)BrightTrackBar.Value;
             // Brightness is written to the high byte of register 0x0050. Example: 31 is sent as
             // 0x1F00.
-            return ModBus.PrepareSend(NumDev_c, 0x06, 0x0050, (short)(BRIGHT_n<<8));
+            return ModBus.PrepareSend(NumDev_c, 0x06, 0x0050, BRIGHT_n<<8);
         }
         //============================================
         private void DebugToolStripMenuItem_Click(object sender, EventArgs e)
@@ -2105,8 +2101,7 @@ namespace Configurator_E8_1m
         private void ChangeTextBox(object sender, System.EventArgs e)
         {
         
-            System.Windows.Forms.TextBox aBox = new System.Windows.Forms.TextBox();
-            aBox = (System.Windows.Forms.TextBox)sender;
+            TextBox aBox = (TextBox)sender;
             string s, s1;
             bool f = false;
             s = "";
