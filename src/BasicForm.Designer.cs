@@ -49,7 +49,7 @@ namespace Configurator_E8_1m
             this.ConfigurationPanel = new System.Windows.Forms.Panel();
             this.ReadButton = new System.Windows.Forms.Button();
             this.LimAnOutLabel = new System.Windows.Forms.Label();
-            this.LimAnOutСomboBox = new System.Windows.Forms.ComboBox();
+            this.LimAnOutComboBox = new System.Windows.Forms.ComboBox();
             this.label1 = new System.Windows.Forms.Label();
             this.ResNomLabel = new System.Windows.Forms.Label();
             this.AnUpPercLabel = new System.Windows.Forms.Label();
@@ -368,7 +368,7 @@ namespace Configurator_E8_1m
             this.ConfigurationPanel.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             this.ConfigurationPanel.Controls.Add(this.ReadButton);
             this.ConfigurationPanel.Controls.Add(this.LimAnOutLabel);
-            this.ConfigurationPanel.Controls.Add(this.LimAnOutСomboBox);
+            this.ConfigurationPanel.Controls.Add(this.LimAnOutComboBox);
             this.ConfigurationPanel.Controls.Add(this.label1);
             this.ConfigurationPanel.Controls.Add(this.ResNomLabel);
             this.ConfigurationPanel.Controls.Add(this.AnUpPercLabel);
@@ -423,15 +423,15 @@ namespace Configurator_E8_1m
             this.LimAnOutLabel.TabIndex = 28;
             this.LimAnOutLabel.Text = "Огранич. Ан.вых. 0.8%";
             // 
-            // LimAnOutСomboBox
+            // LimAnOutComboBox
             // 
-            this.LimAnOutСomboBox.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.LimAnOutСomboBox.ForeColor = System.Drawing.Color.Black;
-            this.LimAnOutСomboBox.FormattingEnabled = true;
-            this.LimAnOutСomboBox.Location = new System.Drawing.Point(490, 207);
-            this.LimAnOutСomboBox.Name = "LimAnOutСomboBox";
-            this.LimAnOutСomboBox.Size = new System.Drawing.Size(120, 24);
-            this.LimAnOutСomboBox.TabIndex = 27;
+            this.LimAnOutComboBox.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+            this.LimAnOutComboBox.ForeColor = System.Drawing.Color.Black;
+            this.LimAnOutComboBox.FormattingEnabled = true;
+            this.LimAnOutComboBox.Location = new System.Drawing.Point(490, 207);
+            this.LimAnOutComboBox.Name = "LimAnOutComboBox";
+            this.LimAnOutComboBox.Size = new System.Drawing.Size(120, 24);
+            this.LimAnOutComboBox.TabIndex = 27;
             // 
             // label1
             // 
@@ -1007,7 +1007,7 @@ namespace Configurator_E8_1m
         private System.Windows.Forms.ComboBox SetNomComboBox;
         private System.Windows.Forms.ToolStripMenuItem FindDevToolStripMenuItem;
         private System.Windows.Forms.Label LimAnOutLabel;
-        private System.Windows.Forms.ComboBox LimAnOutСomboBox;
+        private System.Windows.Forms.ComboBox LimAnOutComboBox;
         private System.Windows.Forms.TextBox SimTextBox;
         private System.Windows.Forms.Label SimLabel;
         private System.Windows.Forms.Button ReadButton;

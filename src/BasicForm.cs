@@ -990,7 +990,7 @@ namespace Configurator_E8_1m
             AnUpTextBox.Text = "";
             NomTextBox.Text = "";
             PointComboBox.SelectedIndex = -1;
-            LimAnOutСomboBox.SelectedIndex = -1;
+            LimAnOutComboBox.SelectedIndex = -1;
         }
         //============================================
         private void AnOutComboBox_TextChanged(object sender, EventArgs e)
@@ -1062,13 +1062,13 @@ namespace Configurator_E8_1m
             AnOutComboBox.Items.Clear();
             NumRangeComboBox.Items.Clear();
             SetNomComboBox.Items.Clear();
-            LimAnOutСomboBox.Items.Clear();
-            LimAnOutСomboBox.Items.AddRange(LimAnOutArr);
+            LimAnOutComboBox.Items.Clear();
+            LimAnOutComboBox.Items.AddRange(LimAnOutArr);
             switch (TypeDev)
             {
                 case 54:// сигнал тока
                     lenAskF3 = LEN_54_F3_NO_NAME;
-                    LimAnOutСomboBox.Visible = false;
+                    LimAnOutComboBox.Visible = false;
                     SetNomComboBox.Items.AddRange(setNomArr54);
                     TypeInLabel.Visible = false;
                     TypeInComboBox.Visible = false;
@@ -1105,7 +1105,7 @@ namespace Configurator_E8_1m
                         break;
                     }
                     LimAnOutLabel.Visible = false;
-                    LimAnOutСomboBox.Visible = false;
+                    LimAnOutComboBox.Visible = false;
                     break;
 
 
@@ -1114,7 +1114,7 @@ namespace Configurator_E8_1m
                     NumRangeComboBox.Items.AddRange(inArrRange55);
                     TypeInLabel.Visible = false;
                     TypeInComboBox.Visible = false;
-                    LimAnOutСomboBox.Visible = false;
+                    LimAnOutComboBox.Visible = false;
                     if (cfgIn == IN55_MULT_V)//диапазон входного напряжения
                     {
                         SetNomComboBox. Items.AddRange(setNomArr55);
@@ -1148,14 +1148,14 @@ namespace Configurator_E8_1m
                             break;
                     }
                     LimAnOutLabel.Visible = false;
-                    LimAnOutСomboBox.Visible = false;
+                    LimAnOutComboBox.Visible = false;
                     break;
 
                 case 56:// сигнал роит или напряжение
                     lenAskF3 = LEN_56_F3_NO_NAME;
                     TypeInLabel.Visible = true;
                     TypeInComboBox.Visible = true;
-                    LimAnOutСomboBox.Visible = true;
+                    LimAnOutComboBox.Visible = true;
                     if (cfgIn == IN56_MULT_MA)//диапазон входного тока
                     {
                         NumRangeComboBox.Items.AddRange(inArrRange56mA);
@@ -1168,14 +1168,14 @@ namespace Configurator_E8_1m
                         {
                             if (F_noName == false) lenAskF3 = LEN_56_F3_VERS12;
                             LimAnOutLabel.Visible = true;
-                            LimAnOutСomboBox.Visible = true;
+                            LimAnOutComboBox.Visible = true;
                             lastNumSave = SAVE_LIM_AN;
                         }
                         else
                         {
                             if (F_noName == false) lenAskF3 = LEN_56_F3_VERS10_11;
                             LimAnOutLabel.Visible = false;
-                            LimAnOutСomboBox.Visible = false;
+                            LimAnOutComboBox.Visible = false;
                             lastNumSave = SAVE_TIP_IN;
                         }
                         F_isInMultiRange = true;
@@ -1190,14 +1190,14 @@ namespace Configurator_E8_1m
                         {
                             if (F_noName == false) lenAskF3 = LEN_56_F3_VERS12;
                             LimAnOutLabel.Visible = true;
-                            LimAnOutСomboBox.Visible = true;
+                            LimAnOutComboBox.Visible = true;
                             lastNumSave = SAVE_LIM_AN;
                         }
                         else
                         {
                             if (F_noName == false) lenAskF3 = LEN_56_F3_VERS10_11;
                             LimAnOutLabel.Visible = false;
-                            LimAnOutСomboBox.Visible = false;
+                            LimAnOutComboBox.Visible = false;
                             lastNumSave = SAVE_TIP_IN;
                         }
                         F_isInMultiRange = true;
@@ -1212,14 +1212,14 @@ namespace Configurator_E8_1m
                         {
                             if (F_noName == false) lenAskF3 = LEN_56_F3_VERS12;
                             LimAnOutLabel.Visible = true;
-                            LimAnOutСomboBox.Visible = true;
+                            LimAnOutComboBox.Visible = true;
                             lastNumSave = SAVE_LIM_AN;
                         }
                         else
                         {
                             if (F_noName == false) lenAskF3 = LEN_56_F3_VERS_DOWN9;
                             LimAnOutLabel.Visible = false;
-                            LimAnOutСomboBox.Visible = false;
+                            LimAnOutComboBox.Visible = false;
                             lastNumSave = SAVE_AN_UP;
                         }
                         F_isInMultiRange = false;
@@ -1245,7 +1245,7 @@ namespace Configurator_E8_1m
                     SetNomComboBox.Items.AddRange(setNomArr57);
                     TypeInLabel.Visible = true;
                     TypeInComboBox.Visible = true;
-                    LimAnOutСomboBox.Visible = true;
+                    LimAnOutComboBox.Visible = true;
                     
 
                     if (cfgIn == IN57_MULT_V)//диапазон входного напряжения
@@ -1256,14 +1256,14 @@ namespace Configurator_E8_1m
                         {
                             if (F_noName == false) lenAskF3 = LEN_56_F3_VERS12;
                             LimAnOutLabel.Visible = true;
-                            LimAnOutСomboBox.Visible = true;
+                            LimAnOutComboBox.Visible = true;
                             lastNumSave = SAVE_LIM_AN;
                         }
                         else
                         {
                             if (F_noName == false) lenAskF3 = LEN_56_F3_VERS10_11;
                             LimAnOutLabel.Visible = false;
-                            LimAnOutСomboBox.Visible = false;
+                            LimAnOutComboBox.Visible = false;
                             lastNumSave = SAVE_TIP_IN;
                         }
                         F_isInMultiRange = true;
@@ -1278,14 +1278,14 @@ namespace Configurator_E8_1m
                         {
                             if (F_noName == false) lenAskF3 = LEN_56_F3_VERS12;
                             LimAnOutLabel.Visible = true;
-                            LimAnOutСomboBox.Visible = true;
+                            LimAnOutComboBox.Visible = true;
                             lastNumSave = SAVE_LIM_AN;
                         }
                         else
                         {
                             if (F_noName == false) lenAskF3 = LEN_56_F3_VERS_DOWN9;
                             LimAnOutLabel.Visible = false;
-                            LimAnOutСomboBox.Visible = false;
+                            LimAnOutComboBox.Visible = false;
                             lastNumSave = SAVE_AN_UP;
                         }
                         F_isInMultiRange = false;
@@ -1349,7 +1349,7 @@ namespace Configurator_E8_1m
         /// </summary>
         private void Process_F3(byte[] rc)
         {
-            double DoubDbl;
+            double percent;
             // While this flag is set, the TextChanged handlers of the range and analog-output
             // combo boxes skip their logic, so filling the controls from the device neither starts
             // a write nor overwrites TipAn.
@@ -1418,7 +1418,7 @@ namespace Configurator_E8_1m
                     NumRange = (short)((rc[41] << 8) + rc[42]);
                     NumRangeComboBox.SelectedIndex = NumRange - 1;
                 }
-                if (LimAnOutСomboBox.Visible == true)
+                if (LimAnOutComboBox.Visible == true)
                 {
                     LimAnOut = (short)((rc[43] << 8) + rc[44]);
                 }
@@ -1443,7 +1443,7 @@ namespace Configurator_E8_1m
                     Int16 tmp = getSelIndex(inArrRange56[NumRange - 1], inArrRange56mV);
                     NumRangeComboBox.SelectedIndex = tmp;
                 }
-                if (LimAnOutСomboBox.Visible == true)
+                if (LimAnOutComboBox.Visible == true)
                 {
                     LimAnOut = (short)((rc[43] << 8) + rc[44]);
                 }
@@ -1466,9 +1466,9 @@ namespace Configurator_E8_1m
                     NumRangeComboBox.SelectedIndex = tmp;
                 }
             }
-            if ((LimAnOutСomboBox.Visible == true) && (LimAnOut<(LimAnOutСomboBox.Items.Count)))
+            if ((LimAnOutComboBox.Visible == true) && (LimAnOut<(LimAnOutComboBox.Items.Count)))
             {
-                    LimAnOutСomboBox.SelectedIndex = LimAnOut;
+                    LimAnOutComboBox.SelectedIndex = LimAnOut;
             }
 
             if (F_isAnOut == true)
@@ -1479,12 +1479,12 @@ namespace Configurator_E8_1m
                 AnOutComboBox.Text = AnTypesAll[TipAn];
                 // Analog limits are stored in tenths of a percent. Example: 1000 is shown as
                 // 100.0.
-                DoubDbl = AnDown;
-                DoubDbl /= 10;
-                AnDownTextBox.Text = DoubDbl.ToString("N1");
-                DoubDbl = AnUp;
-                DoubDbl /= 10;
-                AnUpTextBox.Text = DoubDbl.ToString("N1");
+                percent = AnDown;
+                percent /= 10;
+                AnDownTextBox.Text = percent.ToString("N1");
+                percent = AnUp;
+                percent /= 10;
+                AnUpTextBox.Text = percent.ToString("N1");
                 
             }
             else
@@ -1660,13 +1660,13 @@ namespace Configurator_E8_1m
         //============================================
         private void Process_Answer()
         {       
-            bool tmp;
+            bool exception;
             // Cleared on every tick so that only a reply handled in this tick can advance the
             // state.
             F_nextAsk = false;
-            if (ModBus.GetReceivedData(ref receive,out numReceive, out tmp))
+            if (ModBus.GetReceivedData(ref receive,out numReceive, out exception))
             {
-                if (tmp == true)// exception
+                if (exception == true)
                 {
                     SostToolStripStatusLabel.Text = "исключение";
                     // Exception replies to a save step still advance the save sequence through
@@ -1919,7 +1919,7 @@ namespace Configurator_E8_1m
             // Falls back to the last range number read from the device when the combo text matches
             // no entry.
             if (NumRange_n == 0) NumRange_n = NumRange;
-            LimAnOut_n = getIndexInArray(LimAnOutСomboBox.Text, LimAnOutArr);
+            LimAnOut_n = getIndexInArray(LimAnOutComboBox.Text, LimAnOutArr);
             //========================================================================
         }
         

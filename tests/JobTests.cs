@@ -66,7 +66,7 @@ namespace Configurator_E8_1m.Tests
             Assert.Equal("4-20мА", Text("AnOutComboBox"));
             Assert.Equal("0,0", Text("AnDownTextBox"));
             Assert.Equal("100,0", Text("AnUpTextBox"));
-            Assert.Equal("снизу и сверху", Text("LimAnOutСomboBox"));
+            Assert.Equal("снизу и сверху", Text("LimAnOutComboBox"));
             Assert.Equal(20, Get<TrackBar>("BrightTrackBar").Value);
 
             Get<CheckBox>("EdinicyCheckBox").Checked = true;
@@ -94,7 +94,7 @@ namespace Configurator_E8_1m.Tests
             Get<TextBox>("NomTextBox").Text = "1500";
             Get<ComboBox>("PointComboBox").SelectedIndex = 2;
             Get<TextBox>("AnUpTextBox").Text = "90.5";
-            Get<ComboBox>("LimAnOutСomboBox").SelectedIndex = 3;
+            Get<ComboBox>("LimAnOutComboBox").SelectedIndex = 3;
             Get<Button>("SaveButton").PerformClick();
 
             Assert.True(Ui.Until(() => device.Lines.Count(l => l.StartsWith("read 0x0050 x21")) == 2));
@@ -104,7 +104,7 @@ namespace Configurator_E8_1m.Tests
             Assert.Equal("150,0", Text("ResNomLabel"));
             Assert.Equal("90,5", Text("AnUpTextBox"));
             Assert.Equal("4-20mA", Text("NumRangeComboBox"));
-            Assert.Equal("только cверху", Text("LimAnOutСomboBox"));
+            Assert.Equal("только cверху", Text("LimAnOutComboBox"));
 
             Assert.True(Ui.Until(() => !device.Lines.Last().StartsWith("read 0x0050 x21")));
             Get<TextBox>("NomTextBox").Text = "";

@@ -154,7 +154,7 @@ namespace Configurator_E8_1m.Tests
             Connect("--version", "11");
             ReadAll();
             Assert.Contains(device.Lines, l => l.StartsWith("read 0x0050 x20"));
-            Assert.False(Get<ComboBox>("LimAnOutСomboBox").Visible);
+            Assert.False(Get<ComboBox>("LimAnOutComboBox").Visible);
             Assert.Equal("0-5mA", Text("NumRangeComboBox"));
         }
 
