@@ -1431,8 +1431,7 @@ namespace Configurator_E8_1m
                     // The device sends a 1-based index into the full list of ten ranges; here it
                     // is mapped to a position in the shorter mA list. Example: NumRange 2 gives
                     // "4-20mA", which is index 1 in inArrRange56mA.
-                    Int16 tmp = getSelIndex(inArrRange56[NumRange - 1], inArrRange56mA);
-                    NumRangeComboBox.SelectedIndex = tmp;
+                    NumRangeComboBox.SelectedIndex = getSelIndex(inArrRange56[NumRange - 1], inArrRange56mA);
                 }
                 else if (cfgIn == IN56_MULT_MV)
                 {
@@ -1440,8 +1439,7 @@ namespace Configurator_E8_1m
                     
                     // For mV the full-list index starts past the four mA ranges. Example: NumRange
                     // 6 gives "±60mV", which is index 1 in inArrRange56mV.
-                    Int16 tmp = getSelIndex(inArrRange56[NumRange - 1], inArrRange56mV);
-                    NumRangeComboBox.SelectedIndex = tmp;
+                    NumRangeComboBox.SelectedIndex = getSelIndex(inArrRange56[NumRange - 1], inArrRange56mV);
                 }
                 if (LimAnOutComboBox.Visible == true)
                 {
@@ -1453,8 +1451,7 @@ namespace Configurator_E8_1m
                 if (cfgIn == IN54_MULT_A)
                 {
                     NumRange = (short)((rc[41] << 8) + rc[42]);
-                    Int16 tmp = getSelIndex(inArrRange54[NumRange - 1], inArrRange54);
-                    NumRangeComboBox.SelectedIndex = tmp;
+                    NumRangeComboBox.SelectedIndex = getSelIndex(inArrRange54[NumRange - 1], inArrRange54);
                 }
             }
             else if (TypeDev == 55)
@@ -1462,8 +1459,7 @@ namespace Configurator_E8_1m
                 if (cfgIn == IN55_MULT_V)
                 {
                     NumRange = (short)((rc[41] << 8) + rc[42]);
-                    Int16 tmp = getSelIndex(inArrRange55[NumRange - 1], inArrRange55);
-                    NumRangeComboBox.SelectedIndex = tmp;
+                    NumRangeComboBox.SelectedIndex = getSelIndex(inArrRange55[NumRange - 1], inArrRange55);
                 }
             }
             if ((LimAnOutComboBox.Visible == true) && (LimAnOut<(LimAnOutComboBox.Items.Count)))

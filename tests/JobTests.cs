@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Configurator_E8_1m.Tests
 {
-    /// <summary>One test a job (../shared/JOBS.md), through the window against the stand-in.</summary>
+    /// <summary>One test for each task the window offers, run through the window against the stand-in.</summary>
     public class JobTests : FormTest
     {
         [Fact]
