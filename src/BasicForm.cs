@@ -73,7 +73,7 @@ namespace Configurator_E8_1m
 
         private int numReceive;
 
-        private int cntr_send = 0;
+        private int cntr_send = ASK_DEV_WORD;
         private int oldCntrSend = 0;
         private int cntrNoAnsw = 0;
         private int cntr_F6 = 0;
@@ -1471,7 +1471,7 @@ namespace Configurator_E8_1m
             {
                 // Codes above AN_OUT_10_10V or below zero fall back to 0, the "off" entry, so
                 // AnTypesAll is never indexed out of range.
-                if (TipAn < 0) TipAn = 0; else if (TipAn > AN_OUT_10_10V) TipAn = 0;
+                if (TipAn < 0) TipAn = AN_OUT_NO; else if (TipAn > AN_OUT_10_10V) TipAn = AN_OUT_NO;
                 AnOutComboBox.Text = AnTypesAll[TipAn];
                 // Analog limits are stored in tenths of a percent. Example: 1000 is shown as
                 // 100.0.
@@ -1876,7 +1876,7 @@ namespace Configurator_E8_1m
             TipAn_n = GetCodAnalogOut(AnOutComboBox.Text);
             // Codes above 7 (the voltage outputs) are sent as 0, because the combo lists of these
             // models offer only the current outputs.
-            if(TipAn_n>AN_OUT_0_10_20)TipAn_n = 0;
+            if(TipAn_n>AN_OUT_0_10_20)TipAn_n = AN_OUT_NO;
             if (AnDownTextBox.Text.Length > 0)
             {
                 // Percent is sent in tenths. Example: "12,5" becomes 125. Convert uses the current
